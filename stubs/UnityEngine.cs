@@ -10,7 +10,7 @@ namespace UnityEngine {
 	public enum KeyCode { None = 0, Escape = 27 }
 
 	public struct Vector3 {
-		public float x, y, z;
+		public float x, y;
 	}
 
 	public static class Time {
@@ -91,7 +91,7 @@ namespace UnityEngine {
 
 		/// <summary>Calls the method of that name, private ones included, on each component of the object.</summary>
 		public void SendMessage(string methodName) {
-			foreach (Component component in gameObject.components.ToArray())
+			foreach (Component component in gameObject.components)
 				component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(component, null);
 		}
 
